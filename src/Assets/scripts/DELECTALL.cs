@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class DELECTALL : MonoBehaviour
+{
+    void Awake()
+    {
+        PlayerPrefs.DeleteAll();
+        Debug.Log("DELECT");
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TrashData : MonoBehaviour {
+
+    public int index;
+    public int Trashcount;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ZCLICK : MonoBehaviour {
+
+    public void Onclick()
+    {
+        MainScript.Zclick = 1;
+    }
+}

@@ -1,0 +1,63 @@
+using System. Collections;
+using System. Collections. Generic;
+using UnityEngine;
+using UnityEngine. SceneManagement;
+using UnityEngine. UI;
+public class Btn_NameButton : MonoBehaviour
+{
+    public InputField InputName;
+    public Text ScoreShow;
+    public Text NameShow;
+    public GameObject InputUI;
+    public void OnClick()
+    {
+        MainScript.PlayerName = InputName.text;
+        ScoreShow.text = MainScript.Score.ToString();
+        NameShow.text = MainScript.PlayerName;
+        InputUI.transform.position += Vector3.down * 1000;
+        Compare();
+        Save();
+    }
+
+    void Compare()
+    {
+        int a = 0;
+        bool b = false;
+        for (int i = 0; i <= 7; i++)
+        {
+            if (MainScript.Score >= MainScript.ScoreArray[i])
+            {
+                if (b == false)
+                {
+                    a = i;
+                    b = true;
+                }
+            }
+        }
+        if (b)
+        {
+            for (int i = 7; i >= a + 1; i--)
+            {
+                MainScript.ScoreArray[i] = MainScript.ScoreArray[i - 1];
+                MainScript.NameArray[i] = MainScript.NameArray[i - 1];
+            }
+            MainScript.ScoreArray[a] = MainScript.Score;
+            MainScript.NameArray[a] = MainScript.PlayerName;
+        }
+    }
+
+
+
+    void Save()
+    {
+        string name;
+        string score;
+        for (int i = 0; i < 8; i++)
+        {
+            name = "Save_Name" + i;
+            score = "Save_Score" + i;
+            PlayerPrefs.SetString(name, MainScript.NameArray[i]);
+            PlayerPrefs.SetInt(score, MainScript.ScoreArray[i]);
+        }
+    }
+}
