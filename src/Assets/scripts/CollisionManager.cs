@@ -3,7 +3,7 @@ using UnityEngine;
 public class CollisionManager : MonoBehaviour
 {
     public static int AC;
-    public static bool isPlay;
+    public static bool isPlay = true;
 
     void OnCollisionEnter2D(Collision2D collision)
     {
