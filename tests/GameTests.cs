@@ -66,6 +66,54 @@ public class GameTests
     }
 
     [Fact]
+    public void CountedPlanetIsClearedAtNoneLeftAndTimedOnlyOnesWhenTheTimeRunsOut()
+    {
+        MainScript main = Play.Game(1);
+        for (int i = 0; i < 30; i++)
+            Play.Drop(main.Cattle);
+        Scenes.Frame();
+        Assert.Equal(3, Host.Scene);
+        Assert.True(MainScript.isWin);
+        Assert.Equal(1, PlayerPrefs.GetInt("Stage_1"));
+
+        Play.Game(3);
+        Play.Frames(60, 1);
+        Assert.Equal(3, Host.Scene);
+        Assert.False(MainScript.isWin);
+        Assert.Equal(0, PlayerPrefs.GetInt("Stage_3"));
+
+        Play.Game(2);
+        Play.Frames(60, 1);
+        Assert.Equal(3, Host.Scene);
+        Assert.True(MainScript.isWin);
+        Assert.Equal(1, PlayerPrefs.GetInt("Stage_2"));
+    }
+
+    [Fact]
+    public void TutorialTeachesItsLessonsInOrderAndClearingItOpensPlanetOne()
+    {
+        MainScript main = Play.Game(0);
+        SpriteRenderer lesson = main.Teach.GetComponent<SpriteRenderer>();
+        Assert.Equal("教學關_手機_1", lesson.sprite.name);
+        Assert.Null(GameObject.Find("歪斜值"));
+        Assert.Equal("Ladder", main.TrashPic.sprite.name);
+        Scenes.Frame(KeyCode.Space);
+        Scenes.Frame();
+        Assert.Equal("教學關_電腦_2", lesson.sprite.name);
+        while (MainScript.TrashCount < 5)
+            Scenes.Click();
+        Play.Frames(2);
+        Assert.Equal("LadderB", main.TrashPic.sprite.name);
+        Assert.Equal("教學關_手機_3", lesson.sprite.name);
+        Scenes.Frame(KeyCode.Z);
+        Assert.Equal("教學關_手機_4", lesson.sprite.name);
+        Scenes.Frame(KeyCode.Space);
+        Assert.Equal(3, Host.Scene);
+        Assert.True(MainScript.isWin);
+        Assert.Equal(1, PlayerPrefs.GetInt("Stage_0"));
+    }
+
+    [Fact]
     public void EachLandingPlaysTheSoundOfItsComboCountOnce()
     {
         MainScript main = Play.Game(1);

@@ -245,6 +245,7 @@ public class MainScript : MonoBehaviour
                 {
                     Teach.GetComponent<SpriteRenderer>().sprite = Resources.Load("Image/BackGround/alpha", typeof(Sprite)) as Sprite;
                     talking.SetActive(false);
+                    StageClear();
                 }
             }
         }
@@ -265,7 +266,10 @@ public class MainScript : MonoBehaviour
             {
                 textShow.text = "0";
                 isWin = false;
-                SceneManager.LoadScene(3);
+                if (isCount)
+                    SceneManager.LoadScene(3);
+                else
+                    StageClear();
 
             }
         }
@@ -274,6 +278,8 @@ public class MainScript : MonoBehaviour
         {
             int countleft = Trashcd - TrashCount + EATED;
             textshow2.text = "Left : \n" + countleft;
+            if (countleft <= 0)
+                StageClear();
         }
 
         if (Target)
@@ -657,6 +663,13 @@ public class MainScript : MonoBehaviour
                 }
             }
         }
+    }
+
+    void StageClear()
+    {
+        isWin = true;
+        PlayerPrefs.SetInt("Stage_" + Surounding, 1);
+        SceneManager.LoadScene(3);
     }
 
     void EATING()

@@ -12,6 +12,7 @@ public class TrashCol : MonoBehaviour
 
         if (collision.gameObject.tag == "Loss")// 判斷碰撞
         {
+            MainScript.isWin = false;
             SceneManager.LoadScene(3);
             ShakeManager.ShakeLevel = 0;
             ComboCount.ComboTime = 0;
