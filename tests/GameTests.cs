@@ -114,6 +114,71 @@ public class GameTests
     }
 
     [Fact]
+    public void LandingScoresNamesCombosAndShakesByTheDistanceOnEitherSide()
+    {
+        MainScript main = Play.Game(1);
+        GameObject first = Play.Drop(main.Cattle);
+        Assert.Equal("Trash1", first.name);
+        Assert.Equal("Tagged", first.tag);
+        Assert.Equal(1, MainScript.Score);
+        Play.Drop(main.Mose, 2);
+        Assert.True(MainScript.isCombo);
+        Assert.Equal(3, MainScript.Score);
+        Assert.Equal(0, ShakeManager.ShakeLevel);
+        Play.Drop(main.Tri, -40);
+        Assert.Equal(80, ShakeManager.ShakeLevel);
+        GameObject fourth = Play.Drop(main.Settle, 40);
+        Assert.Equal(160, ShakeManager.ShakeLevel);
+        Assert.Equal("Trash4", fourth.name);
+        Assert.Equal(5, MainScript.Score);
+        Assert.Equal(RigidbodyConstraints2D.FreezeAll, GameObject.Find("Trash3").GetComponent<Rigidbody2D>().constraints);
+    }
+
+    [Fact]
+    public void RockSmashesThePieceBelowExceptPoopAndTheFloorLoses()
+    {
+        MainScript main = Play.Game(1);
+        Play.Drop(main.Poop);
+        GameObject onPoop = Play.Drop(main.Rock);
+        Assert.Equal(2, MainScript.TrashCount);
+        Assert.Equal(0, onPoop.GetComponent<TrashData>().index);
+        GameObject cattle = Play.Drop(main.Cattle);
+        GameObject rock = Play.Drop(main.Rock);
+        Scenes.Frame();
+        Assert.False(cattle);
+        Assert.Equal(3, MainScript.TrashCount);
+        Assert.Equal("Trash3", rock.name);
+        Assert.Equal(9, rock.GetComponent<TrashData>().index);
+
+        MainScript.isWin = true;
+        Play.Drop(main.Tri, 200);
+        Scenes.Frame();
+        Assert.Equal(3, Host.Scene);
+        Assert.False(MainScript.isWin);
+    }
+
+    [Fact]
+    public void ComboShowsWhileItsBarLastsAndKeepsTheBest()
+    {
+        MainScript main = Play.Game(1);
+        Play.Drop(main.Cattle);
+        Play.Drop(main.Mose, 3);
+        Scenes.Frame();
+        Assert.Equal("1   Combo", Scenes.Combo.ComboText.text);
+        Assert.Equal("Perfect !", Scenes.Combo.ComboPerfect.text);
+        Play.Frames(180);
+        Assert.Equal(0.55, Scenes.Combo.ComboFill.fillAmount, 2);
+        Play.Drop(main.Tri, -3);
+        Scenes.Frame();
+        Assert.Equal(0.77, Scenes.Combo.ComboFill.fillAmount, 2);
+        Assert.Equal("2   Combo", Scenes.Combo.ComboText.text);
+        Play.Frames(360);
+        Assert.False(MainScript.isCombo);
+        Assert.Equal(2, MainScript.MAXCombo);
+        Assert.Equal("", Scenes.Combo.ComboText.text);
+    }
+
+    [Fact]
     public void EachLandingPlaysTheSoundOfItsComboCountOnce()
     {
         MainScript main = Play.Game(1);
@@ -129,5 +194,39 @@ public class GameTests
         Scenes.Frame();
         Assert.True(combo.isPlaying);
         Assert.False(plain.isPlaying);
+    }
+
+    [Fact]
+    public void StackWobblesFromEightyAndCollapsesPastFiveHundred()
+    {
+        MainScript main = Play.Game(1);
+        UnityEngine.UI.Image bar = GameObject.Find("ShakeFill").GetComponent<UnityEngine.UI.Image>();
+        Play.Drop(main.Cattle);
+        Play.Drop(main.Mose, 45);
+        GameObject third = Play.Drop(main.Tri, -45);
+        Scenes.Frame();
+        Assert.Equal(0.54, bar.fillAmount, 3);
+        float x = third.transform.position.x;
+        Play.Frames(30);
+        Assert.NotEqual(x, third.transform.position.x);
+        Play.Drop(main.Settle, 45);
+        Play.Drop(main.Trash, -45);
+        Scenes.Frame();
+        Assert.Equal(3, Host.Scene);
+    }
+
+    [Fact]
+    public void CameraFollowsTheTopPieceFromTheFourthOn()
+    {
+        MainScript main = Play.Game(1);
+        Transform camera = main.maincamera.transform;
+        for (int i = 0; i < 3; i++)
+            Play.Drop(main.Cattle);
+        Play.Frames(30);
+        Assert.Equal(384, camera.position.y);
+        Play.Drop(main.Cattle);
+        Play.Frames(120);
+        Assert.Equal(MainScript.Target.position.y + 200, camera.position.y, 0);
+        Assert.Equal(camera.position.y, GameObject.Find("BackGround").transform.position.y);
     }
 }

@@ -27,6 +27,7 @@ public class TrashCol : MonoBehaviour
             
 
             float AddValue = 0.225f;
+            ComboCount.PerfectFaded = 1;
 
             if (MainScript.isCombo == false)
             {
@@ -63,7 +64,9 @@ public class TrashCol : MonoBehaviour
         if (collision.gameObject.GetComponent<TrashData>().index != 666 && gameObject.tag == "Untagged")
         {
             MainScript.Target = gameObject.transform;
+            CameraMove.TargetY = gameObject.transform.position.y;
             MainScript.TrashCount++;
+            Subtract = Mathf.Abs(Subtract);
             if (Subtract <= 2.5)
             {
                 ShakeManager.ShakeLevel = ShakeManager.ShakeLevel - 25f;
