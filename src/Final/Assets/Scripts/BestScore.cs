@@ -128,6 +128,30 @@ public class BestScore : MonoBehaviour
                 PlayerPrefs.SetInt("ACHI_10", 1);
             }
         }
+        if (PlayerPrefs.GetInt("ACHI_11") != 1 && PlayerPrefs.GetInt("ACHI_11") != 2)
+        {
+            if (MainScript.MAXCombo >= 15)
+            {
+                Debug.Log("成就");
+                PlayerPrefs.SetInt("ACHI_11", 1);
+            }
+        }
+        if (PlayerPrefs.GetInt("ACHI_12") != 1 && PlayerPrefs.GetInt("ACHI_12") != 2)
+        {
+            if (MainScript.MAXCombo >= 50)
+            {
+                Debug.Log("成就");
+                PlayerPrefs.SetInt("ACHI_12", 1);
+            }
+        }
+        if (PlayerPrefs.GetInt("ACHI_13") != 1 && PlayerPrefs.GetInt("ACHI_13") != 2)
+        {
+            if (MainScript.MAXCombo >= 100)
+            {
+                Debug.Log("成就");
+                PlayerPrefs.SetInt("ACHI_13", 1);
+            }
+        }
         int maxscore = PlayerPrefs.GetInt("MAXSCORE");
         if (PlayerPrefs.GetInt("ACHI_14") != 1 && PlayerPrefs.GetInt("ACHI_14") != 2)
         {
