@@ -101,9 +101,12 @@ public class GameTests
         Scenes.Frame();
         Assert.Equal("教學關_電腦_2", lesson.sprite.name);
         while (MainScript.TrashCount < 5)
+        {
             Scenes.Click();
-        Play.Frames(2);
+            Scenes.Frame();
+        }
         Assert.Equal("LadderB", main.TrashPic.sprite.name);
+        Scenes.Frame();
         Assert.Equal("教學關_手機_3", lesson.sprite.name);
         Scenes.Frame(KeyCode.Z);
         Assert.Equal("教學關_手機_4", lesson.sprite.name);
@@ -211,7 +214,7 @@ public class GameTests
         Assert.NotEqual(x, third.transform.position.x);
         Play.Drop(main.Settle, 45);
         Play.Drop(main.Trash, -45);
-        Scenes.Frame();
+        Play.Frames(2);
         Assert.Equal(3, Host.Scene);
     }
 
