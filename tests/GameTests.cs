@@ -63,6 +63,11 @@ public class GameTests
         Assert.NotNull(GameObject.Find("Trash2"));
         Assert.Equal("Left : \n29", main.textshow2.text);
         Assert.StartsWith("Time : \n116.", main.textShow.text);
+
+        main = Play.Game(1);
+        Play.Drop(main.Cattle);
+        Play.Frames(160);
+        Assert.NotNull(GameObject.Find("Trash1"));
     }
 
     [Fact]

@@ -44,6 +44,7 @@ public class Btn_StageSelect : MonoBehaviour
         MainScript.Trashcd = 0;
         MainScript.TimeL = 0;
         MainScript.isTimeL = false;
+        MainScript.isEating = false;
         BGM.BGMcheck = 1;
         MainScript.WhatStory = sur;
         SceneNum = 8;
