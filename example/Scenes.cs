@@ -14,7 +14,7 @@ public static class Scenes
     public static MainScript Main;
     public static ComboCount Combo;
     public static BestScore Result;
-    public static GameObject Floor;
+    static GameObject Floor;
     static readonly List<GameObject> stack = new List<GameObject>();
     static readonly HashSet<GameObject> fallen = new HashSet<GameObject>();
 
