@@ -215,10 +215,10 @@ public static class Scenes
         if (gap > 0)
         {
             stack.RemoveAll(p => !p);
-            for (int i = gap; i < stack.Count; i++)
-                Put(stack[i], stack[i - 1]);
             if (gap < stack.Count)
-                stack[gap].SendMessage("OnCollisionEnter2D", new Collision2D(stack[gap - 1]));
+                Hit(stack[gap], stack[gap - 1]);
+            for (int i = gap + 1; i < stack.Count; i++)
+                Put(stack[i], stack[i - 1]);
         }
         foreach (GameObject piece in stack.Skip(1).Where(p => p.GetComponent<Rigidbody2D>().constraints == RigidbodyConstraints2D.None).ToList())
         {
@@ -234,16 +234,20 @@ public static class Scenes
                 continue;
             }
             stack.Add(piece);
-            Put(piece, top);
-            piece.SendMessage("OnCollisionEnter2D", new Collision2D(top));
+            Hit(piece, top);
         }
     }
 
     static void Fall(GameObject piece)
     {
         fallen.Add(piece);
-        Put(piece, Floor);
-        piece.SendMessage("OnCollisionEnter2D", new Collision2D(Floor));
+        Hit(piece, Floor);
+    }
+
+    static void Hit(GameObject piece, GameObject below)
+    {
+        Put(piece, below);
+        piece.SendMessage("OnCollisionEnter2D", new Collision2D(below));
     }
 
     static void Put(GameObject piece, GameObject below)
