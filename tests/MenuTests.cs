@@ -336,6 +336,8 @@ public class MenuTests
         Assert.Equal(500, PlayerPrefs.GetInt("CoinC"));
         Assert.Equal("UFO_2", ufos[1].sprite.name);
         Assert.Equal(1, PlayerPrefs.GetInt("ACHI_1"));
+        store.gameObject.SendMessage("Start");
+        Assert.Equal(2, PlayerPrefs.GetInt("UFOHAVE"));
         store.OnClick();
         Assert.Equal("UFO_2", Play.Game(1).Player.sprite.name);
         MainScript.UFONum = 1;

@@ -43,7 +43,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-        public static int GetInt(string key) => values.TryGetValue(key, out object value) && value is int i ? i : 0;
+        public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out object value) && value is int i ? i : defaultValue;
         public static float GetFloat(string key) => values.TryGetValue(key, out object value) && value is float f ? f : 0;
         public static string GetString(string key) => values.TryGetValue(key, out object value) && value is string s ? s : "";
         public static void SetInt(string key, int value) => values[key] = value;

@@ -35,7 +35,7 @@ public class StoreScrolling : MonoBehaviour
     }
     void Start()
     {
-        PlayerPrefs.SetInt("UFOHAVE", 1);
+        PlayerPrefs.SetInt("UFOHAVE", PlayerPrefs.GetInt("UFOHAVE", 1));
         PlayerPrefs.SetInt("UFO_" + 0, 1);
         int UfoLength = Ufo.Length; // get the length of UFO array
         Distance = new float[UfoLength]; // Distance will be equal to the UFO length
