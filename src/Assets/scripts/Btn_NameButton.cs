@@ -1,8 +1,8 @@
-using System. Collections;
-using System. Collections. Generic;
+using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine. SceneManagement;
-using UnityEngine. UI;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 public class Btn_NameButton : MonoBehaviour
 {
     public InputField InputName;

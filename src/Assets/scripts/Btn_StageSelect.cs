@@ -1,7 +1,7 @@
-using System. Collections;
-using System. Collections. Generic;
+using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine. SceneManagement;
+using UnityEngine.SceneManagement;
 
 public class Btn_StageSelect : MonoBehaviour
 {
