@@ -154,7 +154,7 @@ public static class Scenes
         teach.AddComponent<SpriteRenderer>();
         Main.Teach = teach.AddComponent<Image>();
         Main.DCLICK = Make("DCLICK");
-        Main.DCLICK.AddComponent<Dclick>();
+        Main.DCLICK.AddComponent<DialogClick>();
         Main.textShow = Make("Time").AddComponent<Text>();
         Main.textshow2 = Make("Left").AddComponent<Text>();
         Main.CloudBox = Make("CloudBox").transform;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public class Dclick : MonoBehaviour
+public class DialogClick : MonoBehaviour
 {
     private void OnMouseDown()
     {
