@@ -55,10 +55,10 @@ public class BackGroundCloud : MonoBehaviour
         if (DayTime == 1 || DayTime == 2 || DayTime == 3)
         {
             tick += 1 * Time.deltaTime;
-            float r = Random.Range(2f, 5f);
-            if (tick >= r)
+            float NextcloudTick = Random.Range(2f, 5f);
+            if (tick >= NextcloudTick)
             {
-                int i = Random.Range(1, 3);
+                int CloudPhotoNum = Random.Range(1, 3);
                 PosX = Random.Range(300, 350);
                 PosY = Random.Range(-360, 310);
                 if (Mathf.Abs(PosY - CloudYCheck) <= 80)
@@ -68,15 +68,15 @@ public class BackGroundCloud : MonoBehaviour
                 else
                 {
                     CloudYCheck = PosY;
-                    Vector3 vec3 = new Vector3(PosX, PosY, 0);
+                    Vector3 CloudPos = new Vector3(PosX, PosY, 0);
                     for (int j = 0; j < clouds.Length; j++)
                     {
                         if (clouds[j] == 0)
                         {
-                            GameObject b = Instantiate(CloudImg, vec3, canvas.transform.rotation) as GameObject;
-                            b.GetComponent<SpriteRenderer>().sprite = Resources.Load("Image/BackGround/" + Objname + i, typeof(Sprite)) as Sprite;
-                            b.name = "Cloud" + j;
-                            b.GetComponent<TrashData>().index = j;
+                            GameObject EachCloud = Instantiate(CloudImg, CloudPos, canvas.transform.rotation) as GameObject;
+                            EachCloud.GetComponent<SpriteRenderer>().sprite = Resources.Load("Image/BackGround/" + Objname + CloudPhotoNum, typeof(Sprite)) as Sprite;
+                            EachCloud.name = "Cloud" + j;
+                            EachCloud.GetComponent<TrashData>().index = j;
                             clouds[j] = 1;
                             break;
                         }

@@ -14,9 +14,9 @@ public class BestScore : MonoBehaviour
     void Start()
     {
         ShakeManager.ShakeLevel = 0;
-        int i = PlayerPrefs.GetInt("MAXSCORE");
-        i += MainScript.Score;
-        PlayerPrefs.SetInt("MAXSCORE", i);
+        int totalscore = PlayerPrefs.GetInt("MAXSCORE");
+        totalscore += MainScript.Score;
+        PlayerPrefs.SetInt("MAXSCORE", totalscore);
         int getscore = PlayerPrefs.GetInt("Score");
         if (MainScript.Score > getscore)
         {

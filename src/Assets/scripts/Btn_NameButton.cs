@@ -21,28 +21,28 @@ public class Btn_NameButton : MonoBehaviour
 
     void Compare()
     {
-        int a = 0;
-        bool b = false;
+        int place = 0;
+        bool placed = false;
         for (int i = 0; i <= 7; i++)
         {
             if (MainScript.Score >= MainScript.ScoreArray[i])
             {
-                if (b == false)
+                if (placed == false)
                 {
-                    a = i;
-                    b = true;
+                    place = i;
+                    placed = true;
                 }
             }
         }
-        if (b)
+        if (placed)
         {
-            for (int i = 7; i >= a + 1; i--)
+            for (int i = 7; i >= place + 1; i--)
             {
                 MainScript.ScoreArray[i] = MainScript.ScoreArray[i - 1];
                 MainScript.NameArray[i] = MainScript.NameArray[i - 1];
             }
-            MainScript.ScoreArray[a] = MainScript.Score;
-            MainScript.NameArray[a] = MainScript.PlayerName;
+            MainScript.ScoreArray[place] = MainScript.Score;
+            MainScript.NameArray[place] = MainScript.PlayerName;
         }
     }
 
