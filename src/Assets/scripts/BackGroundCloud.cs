@@ -73,7 +73,7 @@ public class BackGroundCloud : MonoBehaviour
                     {
                         if (clouds[j] == 0)
                         {
-                            GameObject EachCloud = Instantiate(CloudImg, CloudPos, canvas.transform.rotation) as GameObject;
+                            GameObject EachCloud = Instantiate(CloudImg, CloudPos, canvas.transform.rotation);
                             EachCloud.GetComponent<SpriteRenderer>().sprite = Resources.Load("Image/BackGround/" + Objname + CloudPhotoNum, typeof(Sprite)) as Sprite;
                             EachCloud.name = "Cloud" + j;
                             EachCloud.GetComponent<TrashData>().index = j;

@@ -24,14 +24,10 @@ public class BoardText : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        string name;
-        string score;
         for (int i = 0; i < 8; i++)
         {
-            name = "Save_Name" + i;
-            score = "Save_Score" + i;
-            MainScript.NameArray[i] = PlayerPrefs.GetString(name);
-            MainScript.ScoreArray[i] = PlayerPrefs.GetInt(score);
+            MainScript.NameArray[i] = PlayerPrefs.GetString("Save_Name" + i);
+            MainScript.ScoreArray[i] = PlayerPrefs.GetInt("Save_Score" + i);
         }
 
         Name1.text = MainScript.NameArray[0];

@@ -50,14 +50,10 @@ public class Btn_NameButton : MonoBehaviour
 
     void Save()
     {
-        string name;
-        string score;
         for (int i = 0; i < 8; i++)
         {
-            name = "Save_Name" + i;
-            score = "Save_Score" + i;
-            PlayerPrefs.SetString(name, MainScript.NameArray[i]);
-            PlayerPrefs.SetInt(score, MainScript.ScoreArray[i]);
+            PlayerPrefs.SetString("Save_Name" + i, MainScript.NameArray[i]);
+            PlayerPrefs.SetInt("Save_Score" + i, MainScript.ScoreArray[i]);
         }
     }
 }

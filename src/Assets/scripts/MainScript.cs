@@ -630,7 +630,7 @@ public class MainScript : MonoBehaviour
                     if (clouds[i] == 0)
                     {
 
-                        GameObject EachCloud = Instantiate(CloudImg, CloudPos, canvas.transform.rotation) as GameObject;
+                        GameObject EachCloud = Instantiate(CloudImg, CloudPos, canvas.transform.rotation);
                         EachCloud.GetComponent<SpriteRenderer>().sprite = Resources.Load("Image/BackGround/雲" + CloudPhotoNum, typeof(Sprite)) as Sprite;
                         EachCloud.name = "Cloud" + i;
                         EachCloud.GetComponent<TrashData>().index = i;

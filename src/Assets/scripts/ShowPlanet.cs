@@ -12,8 +12,7 @@ public class ShowPlanet : MonoBehaviour {
         {
             
             GameObject Btn = GameObject.Find("Btn_Stage"+i);
-            int temp = (i-1);
-            check = PlayerPrefs.GetInt("Stage_"+ temp);
+            check = PlayerPrefs.GetInt("Stage_"+ (i-1));
             if (check==1)
             {
                 Btn.GetComponent<Image>().sprite = Resources.Load("Image/Stars/星球按鈕_" + i, typeof(Sprite)) as Sprite;

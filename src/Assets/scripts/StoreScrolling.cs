@@ -21,9 +21,9 @@ public class StoreScrolling : MonoBehaviour
         PlayerPrefs.SetInt("UFO_0", 1);
         for (int i = 2; i < 8; i++)
         {
-            int n; int q = i - 1;
+            int n;
             GameObject ufo = GameObject.Find("UFO_" + i);
-            if (PlayerPrefs.GetInt("UFO_" + q) == 1)
+            if (PlayerPrefs.GetInt("UFO_" + (i - 1)) == 1)
             {
                 n = (i - 1) * 2; ufo.GetComponent<Image>().sprite = (Resources.Load("Image/UFO/UFO_" + n, typeof(Sprite)) as Sprite);
             }
@@ -60,7 +60,6 @@ public class StoreScrolling : MonoBehaviour
                 minUfoNum = a;
             }
         }
-        int ufoN = minUfoNum;
         if (PlayerPrefs.GetInt("UFO_" + minUfoNum) == 1)
         {
             GameObject.Find("Btn_Trade").GetComponent<Image>().sprite = (Resources.Load("Image/UI/使用飛碟", typeof(Sprite)) as Sprite);
@@ -69,27 +68,27 @@ public class StoreScrolling : MonoBehaviour
         else
         {
             GameObject.Find("Btn_Trade").GetComponent<Image>().sprite = (Resources.Load("Image/UI/解鎖", typeof(Sprite)) as Sprite);
-            if (ufoN == 1)
+            if (minUfoNum == 1)
             {
                 price.text = "Price : 2,500";
             }
-            else if (ufoN == 2)
+            else if (minUfoNum == 2)
             {
                 price.text = "Price : 25,000";
             }
-            else if (ufoN == 3)
+            else if (minUfoNum == 3)
             {
                 price.text = "Price : 50,000";
             }
-            else if (ufoN == 4)
+            else if (minUfoNum == 4)
             {
                 price.text = "Price : 100,000";
             }
-            else if (ufoN == 5)
+            else if (minUfoNum == 5)
             {
                 price.text = "Price : 250,000";
             }
-            else if (ufoN == 6)
+            else if (minUfoNum == 6)
             {
                 price.text = "Price : 999,999";
             }
@@ -99,7 +98,7 @@ public class StoreScrolling : MonoBehaviour
         // If we are not dragging, move to the lerp position
         if (!isDragging)
         {
-            LerpToUfo((int)(minUfoNum * UfoDis));
+            LerpToUfo(minUfoNum * UfoDis);
         }
     }
 
@@ -125,31 +124,31 @@ public class StoreScrolling : MonoBehaviour
     // Get the images from the folder, when we clock the trade button
     public void OnClick()
     {
-        int UfoPrice = 0; int value = minUfoNum;
+        int UfoPrice = 0;
 
-        if (PlayerPrefs.GetInt("UFO_" + value) == 0)
+        if (PlayerPrefs.GetInt("UFO_" + minUfoNum) == 0)
         {
-            if (value == 1)
+            if (minUfoNum == 1)
             {
                 UfoPrice = 2500;
             }
-            else if (value == 2)
+            else if (minUfoNum == 2)
             {
                 UfoPrice = 25000;
             }
-            else if (value == 3)
+            else if (minUfoNum == 3)
             {
                 UfoPrice = 50000;
             }
-            else if (value == 4)
+            else if (minUfoNum == 4)
             {
                 UfoPrice = 100000;
             }
-            else if (value == 5)
+            else if (minUfoNum == 5)
             {
                 UfoPrice = 250000;
             }
-            else if (value == 6)
+            else if (minUfoNum == 6)
             {
                 UfoPrice = 999999;
             }
@@ -157,9 +156,8 @@ public class StoreScrolling : MonoBehaviour
             if (PlayerPrefs.GetInt("CoinC") >= UfoPrice)
             {
                 PlayerPrefs.SetInt("CoinC", PlayerPrefs.GetInt("CoinC") - UfoPrice);
-                int value2 = minUfoNum + 1;
                 PlayerPrefs.SetInt("UFO_" + minUfoNum, 1);
-                GameObject ufo = GameObject.Find("UFO_" + value2);
+                GameObject ufo = GameObject.Find("UFO_" + (minUfoNum + 1));
 
                 int n = minUfoNum * 2;
                 ufo.GetComponent<Image>().sprite = (Resources.Load("Image/UFO/UFO_" + n, typeof(Sprite)) as Sprite);
@@ -182,7 +180,7 @@ public class StoreScrolling : MonoBehaviour
                 }
             }
         }
-        else if (PlayerPrefs.GetInt("UFO_" + value) == 1)
+        else if (PlayerPrefs.GetInt("UFO_" + minUfoNum) == 1)
         {
             if (minUfoNum == 0)
             {
