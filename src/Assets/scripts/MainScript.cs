@@ -125,7 +125,7 @@ public class MainScript : MonoBehaviour
             Background.transform.localScale = new Vector2(48, 48);
             Background.transform.position = new Vector3(216, 675, 0);
 
-           Instantiate(Resources.Load("Sprite/UFO_1", typeof(GameObject)) as GameObject, Player.transform.position, Player.transform.rotation);
+           Instantiate(Resources.Load("Sprite/UFO_1", typeof(GameObject)), Player.transform.position, Player.transform.rotation);
            Teach.GetComponent<SpriteRenderer>().sprite = Resources.Load("Image/Comic/教學關_手機_1", typeof(Sprite)) as Sprite;
         }
         else
@@ -136,7 +136,7 @@ public class MainScript : MonoBehaviour
             GameObject BOT = GameObject.Find("BOT");
 
             BG.GetComponent<SpriteRenderer>().sprite = Resources.Load("Image/BackGround/" + Surounding + "_bck", typeof(Sprite)) as Sprite;
-            GameObject flat = Instantiate(Resources.Load("Sprite/BackGround/" + Surounding + "_flat", typeof(GameObject))) as GameObject;
+            Instantiate(Resources.Load("Sprite/BackGround/" + Surounding + "_flat", typeof(GameObject)));
             BOT.GetComponent<SpriteRenderer>().sprite = Resources.Load("Image/BackGround/" + Surounding + "_bot", typeof(Sprite)) as Sprite;
             Player.sprite = Resources.Load("Image/UFO/" + UFONumber, typeof(Sprite)) as Sprite;
         }

@@ -36,7 +36,7 @@ public class StoreScrolling : MonoBehaviour
     void Start()
     {
         PlayerPrefs.SetInt("UFOHAVE", PlayerPrefs.GetInt("UFOHAVE", 1));
-        PlayerPrefs.SetInt("UFO_" + 0, 1);
+        PlayerPrefs.SetInt("UFO_0", 1);
         int UfoLength = Ufo.Length; // get the length of UFO array
         Distance = new float[UfoLength]; // Distance will be equal to the UFO length
 
